@@ -75,6 +75,7 @@ namespace TorleNor
         {
             Debug.Log("Debug 3 (server rpc)");
             Position.Value = GetRandomPositionOnPlane();
+            transform.position = Position.Value;
         }
 
 

@@ -12,7 +12,9 @@ namespace TorleNor.Tests
             foreach (var is_server in new[] { true, false })
             {
                 NetworkManager.Singleton.IsServer = is_server;
-                var position = Program.join(1).Position.Value;
+                var player = Program.join(1);
+                var position = player.Position.Value;
+                Assert.Equal(position, player.transform.position);
                 Assert.Equal(1f, position.y);
                 Assert.InRange(position.x, -3f, 3f);
                 Assert.InRange(position.z, -3f, 3f);

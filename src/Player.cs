@@ -20,7 +20,10 @@ namespace TorleNor
             if (rb != null) {
                 Debug.Log("worked again");
             }
-            InitPlayersServerRpc();
+            if (IsOwner)
+            {
+                InitPlayersServerRpc();
+            }
         }  
 
 
